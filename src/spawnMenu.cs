@@ -74,8 +74,8 @@ public class spawnMenu : MonoBehaviour
 		InstancemenuButtons = (Transform)UnityEngine.Object.Instantiate(menuButtons, vector, Quaternion.identity);
 		int num = -4;
 		Vector3 position = InstancemenuButtons.position;
-		float num2 = (position.z = num);
-		Vector3 vector2 = (InstancemenuButtons.position = position);
+		position.z = num;
+		InstancemenuButtons.position = position;
 		vector = new Vector3(0.9f, 0.9f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		InstancesoundButton = (Transform)UnityEngine.Object.Instantiate(soundButton, vector, Quaternion.identity);
@@ -83,8 +83,8 @@ public class spawnMenu : MonoBehaviour
 		// Vector3 is a struct, so position is copied, z is set on the copy, and the copy is
 		// written back; setting InstancesoundButton.position.z directly would not compile.
 		Vector3 position2 = InstancesoundButton.position;
-		float num4 = (position2.z = num3);
-		Vector3 vector3 = (InstancesoundButton.position = position2);
+		position2.z = num3;
+		InstancesoundButton.position = position2;
 		// The sprite follows the global AudioListener volume, so the icon matches the mute state
 		// carried over from earlier scenes.
 		if (AudioListener.volume == 1f)
@@ -104,8 +104,8 @@ public class spawnMenu : MonoBehaviour
 			InstancePearlButtonInfo2 = (Transform)UnityEngine.Object.Instantiate(PearlButtonInfo2, vector, Quaternion.identity);
 			int num5 = 0;
 			Vector3 position3 = InstancePearlButtonInfo2.position;
-			float num6 = (position3.z = num5);
-			Vector3 vector4 = (InstancePearlButtonInfo2.position = position3);
+			position3.z = num5;
+			InstancePearlButtonInfo2.position = position3;
 		}
 		// FirstTimer is set but not saved here, so it reaches disk only when PlayerPrefs is saved
 		// later or the app exits normally.
@@ -117,16 +117,16 @@ public class spawnMenu : MonoBehaviour
 			InstancePearlButtonInfo = (Transform)UnityEngine.Object.Instantiate(PearlButtonInfo, vector, Quaternion.identity);
 			int num7 = 0;
 			Vector3 position4 = InstancePearlButtonInfo.position;
-			float num8 = (position4.z = num7);
-			Vector3 vector5 = (InstancePearlButtonInfo.position = position4);
+			position4.z = num7;
+			InstancePearlButtonInfo.position = position4;
 		}
 		vector = new Vector3(0.5f, 0.8f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		Instancethelogo = (Transform)UnityEngine.Object.Instantiate(thelogo, vector, Quaternion.identity);
 		int num9 = 0;
 		Vector3 position5 = Instancethelogo.position;
-		float num10 = (position5.z = num9);
-		Vector3 vector6 = (Instancethelogo.position = position5);
+		position5.z = num9;
+		Instancethelogo.position = position5;
 		vector = new Vector3(0.5f, 0.5f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		instanceBG = (Transform)UnityEngine.Object.Instantiate(prefabBG, vector, Quaternion.identity);
@@ -135,23 +135,23 @@ public class spawnMenu : MonoBehaviour
 		// 0, and the buttons at -4.
 		int num11 = 10;
 		Vector3 position6 = instanceBG.position;
-		float num12 = (position6.z = num11);
-		Vector3 vector7 = (instanceBG.position = position6);
+		position6.z = num11;
+		instanceBG.position = position6;
 		vector = new Vector3(0.82f, 0.115f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		InstanceperlShopButton = (Transform)UnityEngine.Object.Instantiate(perlShopButton, vector, Quaternion.identity);
 		((Component)InstanceperlShopButton).transform.Translate(0f, 0f, 10f);
 		int num13 = -4;
 		Vector3 position7 = InstanceperlShopButton.position;
-		float num14 = (position7.z = num13);
-		Vector3 vector8 = (InstanceperlShopButton.position = position7);
+		position7.z = num13;
+		InstanceperlShopButton.position = position7;
 		vector = new Vector2(0.1f, 0.17f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		instanceKiste = (Transform)UnityEngine.Object.Instantiate(prefabKiste, vector, Quaternion.identity);
 		int num15 = 9;
 		Vector3 position8 = instanceKiste.position;
-		float num16 = (position8.z = num15);
-		Vector3 vector9 = (instanceKiste.position = position8);
+		position8.z = num15;
+		instanceKiste.position = position8;
 		vector = new Vector3(0.5f, 0.1f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 	}
