@@ -130,7 +130,7 @@ public class spawnMenu : MonoBehaviour
 		vector = new Vector3(0.5f, 0.5f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		instanceBG = (Transform)UnityEngine.Object.Instantiate(prefabBG, vector, Quaternion.identity);
-		((Component)instanceBG).transform.Translate(0f, 0f, 10f);
+		instanceBG.Translate(0f, 0f, 10f);
 		// z of 10 keeps the background farthest back, behind the chest at 9, the logo and hints at
 		// 0, and the buttons at -4.
 		int num11 = 10;
@@ -140,7 +140,7 @@ public class spawnMenu : MonoBehaviour
 		vector = new Vector3(0.82f, 0.115f);
 		vector = Camera.main.ViewportToWorldPoint(vector);
 		InstanceperlShopButton = (Transform)UnityEngine.Object.Instantiate(perlShopButton, vector, Quaternion.identity);
-		((Component)InstanceperlShopButton).transform.Translate(0f, 0f, 10f);
+		InstanceperlShopButton.Translate(0f, 0f, 10f);
 		int num13 = -4;
 		Vector3 position7 = InstanceperlShopButton.position;
 		position7.z = num13;
